@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -20,6 +21,20 @@ namespace Welritro
 			Assert.IsType<SplashScreen>(phone.App.MainPage);
 			Assert.False(phone.Back());
 			Assert.IsType<Wapsite>(Pushed(phone));
+		}
+
+		[Fact]
+		public void WapsiteShowsLoadingAndStepsBack()
+		{
+			string shop = "https://www.webshop.example/mobile", cart = "https://www.webshop.example/cart";
+			var output = new StringWriter();
+			Console.SetOut(output);
+			var phone = new Phone();
+			Pushed(phone);
+			Assert.True(phone.Back());
+			phone.LoadUrl(cart);
+			Assert.True(phone.Back());
+			Assert.Equal($"SplashScreen\nWapsite\n{shop} (loading)\n{shop}\n{cart} (loading)\n{cart}\n{shop} (loading)\n{shop}\n", output.ToString());
 		}
 	}
 }
