@@ -9,7 +9,7 @@ namespace Welritro{
 			activityIndicator.IsRunning = true;
 			string Url = "https://www.webshop.example/mobile";
 			this.webView = new WebView { Source = new UrlWebViewSource { Url = Url }, VerticalOptions = LayoutOptions.FillAndExpand, HorizontalOptions=LayoutOptions.FillAndExpand };
-			loadURL.Children.Add (webView);
+			webViewContainer.Children.Add (webView);
 			// The indicator shows while each page loads and hides once navigation finishes.
 			this.webView.Navigating += async (sender, e) => 
 			{
