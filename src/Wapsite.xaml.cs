@@ -7,8 +7,7 @@ namespace Welritro{
 			InitializeComponent ();
 			actIndicatorContainer.IsVisible = true;
 			activityIndicator.IsRunning = true;
-			string Url = "https://www.webshop.example/mobile";
-			this.webView = new WebView { Source = new UrlWebViewSource { Url = Url }, VerticalOptions = LayoutOptions.FillAndExpand, HorizontalOptions=LayoutOptions.FillAndExpand };
+			this.webView = new WebView { Source = new UrlWebViewSource { Url = "https://www.webshop.example/mobile" }, VerticalOptions = LayoutOptions.FillAndExpand, HorizontalOptions=LayoutOptions.FillAndExpand };
 			webViewContainer.Children.Add (webView);
 			// The indicator shows while each page loads and hides once navigation finishes.
 			this.webView.Navigating += async (sender, e) => 
